@@ -18,10 +18,8 @@ namespace EyeDemo {
         private void TimerTick(object sender, System.EventArgs e) {
             // Eyes are found anew on each tick, so eyes added to the window later also follow the
             // ball.
-            foreach (DependencyObject element in GetChildren<EyeControl.Eye>(this)) {
-                if (element is EyeControl.Eye) {
-                    ((EyeControl.Eye)element).FocusPoint = this.ball1.Center();
-                }
+            foreach (EyeControl.Eye eye in GetChildren<EyeControl.Eye>(this)) {
+                eye.FocusPoint = this.ball1.Center();
             }
         }
         /// <summary>
