@@ -12,7 +12,7 @@ namespace EyeDemo {
             // The ball must be set moving before eyes can follow it, since BallMoved drives every
             // gaze update.
             this.ball1.Moving = true;
-            this.ball1.BallMoved += new System.EventHandler(TimerTick);
+            this.ball1.BallMoved += this.TimerTick;
         }
 
         private void TimerTick(object sender, System.EventArgs e) {
